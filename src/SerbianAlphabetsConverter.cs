@@ -39,7 +39,7 @@ namespace SerbianAlphabetsConverter
                 {
                     case 1033: //Љ
                         cyrilicLetter = 'L';
-                        specialCyrilicLetter = 'J';
+                        specialCyrilicLetter = (i + 1 < textChars.Length && Char.IsLower(textChars[i + 1])) ? 'j' : 'J';
                         sb.Append(((char)cyrilicLetter).ToString());
                         sb.Append(((char)specialCyrilicLetter).ToString());
                         break;
@@ -51,7 +51,7 @@ namespace SerbianAlphabetsConverter
                         break;
                     case 1034: //Њ
                         cyrilicLetter = 'N';
-                        specialCyrilicLetter = 'J';
+                        specialCyrilicLetter = (i + 1 < textChars.Length && Char.IsLower(textChars[i + 1])) ? 'j' : 'J';
                         sb.Append(((char)cyrilicLetter).ToString());
                         sb.Append(((char)specialCyrilicLetter).ToString());
                         break;
@@ -63,7 +63,7 @@ namespace SerbianAlphabetsConverter
                         break;
                     case 1039: //Џ
                         cyrilicLetter = 'D';
-                        specialCyrilicLetter = 'Ž';
+                        specialCyrilicLetter = (i + 1 < textChars.Length && Char.IsLower(textChars[i + 1])) ? 'ž' : 'Ž';
                         sb.Append(((char)cyrilicLetter).ToString());
                         sb.Append(((char)specialCyrilicLetter).ToString());
                         break;

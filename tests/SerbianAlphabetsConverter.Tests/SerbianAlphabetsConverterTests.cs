@@ -11,6 +11,7 @@ namespace SerbianAlphabetsConverter.Tests
         public void CyrilicToLatinConvertsTheWholeAlphabet()
         {
             Assert.Equal(Latin, SerbianAlphabetsConverter.CyrilicToLatin(Cyrilic));
+            Assert.Equal("Ljubav Njegoš Džep LJUBAV", SerbianAlphabetsConverter.CyrilicToLatin("Љубав Његош Џеп ЉУБАВ"));
         }
 
         [Fact]
