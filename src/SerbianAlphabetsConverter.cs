@@ -32,7 +32,7 @@ namespace SerbianAlphabetsConverter
                 }
                 catch (Exception)
                 {
-                    sb.Append(((char)currentChar).ToString());
+                    sb.Append(currentChar);
                     continue;
                 }
                 switch (_chr)
@@ -40,44 +40,44 @@ namespace SerbianAlphabetsConverter
                     case 1033: //Љ
                         cyrilicLetter = 'L';
                         specialCyrilicLetter = (i + 1 < textChars.Length && Char.IsLower(textChars[i + 1])) ? 'j' : 'J';
-                        sb.Append(((char)cyrilicLetter).ToString());
-                        sb.Append(((char)specialCyrilicLetter).ToString());
+                        sb.Append(cyrilicLetter);
+                        sb.Append(specialCyrilicLetter);
                         break;
                     case 1113: //љ
                         cyrilicLetter = 'l';
                         specialCyrilicLetter = 'j';
-                        sb.Append(((char)cyrilicLetter).ToString());
-                        sb.Append(((char)specialCyrilicLetter).ToString());
+                        sb.Append(cyrilicLetter);
+                        sb.Append(specialCyrilicLetter);
                         break;
                     case 1034: //Њ
                         cyrilicLetter = 'N';
                         specialCyrilicLetter = (i + 1 < textChars.Length && Char.IsLower(textChars[i + 1])) ? 'j' : 'J';
-                        sb.Append(((char)cyrilicLetter).ToString());
-                        sb.Append(((char)specialCyrilicLetter).ToString());
+                        sb.Append(cyrilicLetter);
+                        sb.Append(specialCyrilicLetter);
                         break;
                     case 1114: //њ
                         cyrilicLetter = 'n';
                         specialCyrilicLetter = 'j';
-                        sb.Append(((char)cyrilicLetter).ToString());
-                        sb.Append(((char)specialCyrilicLetter).ToString());
+                        sb.Append(cyrilicLetter);
+                        sb.Append(specialCyrilicLetter);
                         break;
                     case 1039: //Џ
                         cyrilicLetter = 'D';
                         specialCyrilicLetter = (i + 1 < textChars.Length && Char.IsLower(textChars[i + 1])) ? 'ž' : 'Ž';
-                        sb.Append(((char)cyrilicLetter).ToString());
-                        sb.Append(((char)specialCyrilicLetter).ToString());
+                        sb.Append(cyrilicLetter);
+                        sb.Append(specialCyrilicLetter);
                         break;
                     case 1119: //џ
                         cyrilicLetter = 'd';
                         specialCyrilicLetter = 'ž';
-                        sb.Append(((char)cyrilicLetter).ToString());
-                        sb.Append(((char)specialCyrilicLetter).ToString());
+                        sb.Append(cyrilicLetter);
+                        sb.Append(specialCyrilicLetter);
                         break;
                     default:
                         if (!cCyrilicLetters.ContainsKey(_chr))
-                            sb.Append(((char)currentChar).ToString());
+                            sb.Append(currentChar);
                         else
-                            sb.Append(((char)cyrilicLetter).ToString());
+                            sb.Append(cyrilicLetter);
                         break;
                 }
             }
@@ -108,7 +108,7 @@ namespace SerbianAlphabetsConverter
                 }
                 catch (Exception)
                 {
-                    sb.Append(((char)currentChar).ToString());
+                    sb.Append(currentChar);
                     continue;
                 }
                 switch (_chr)
@@ -120,7 +120,7 @@ namespace SerbianAlphabetsConverter
                             latinLetter = 'Џ';
                             i++;
                         }
-                        sb.Append(((char)latinLetter).ToString());
+                        sb.Append(latinLetter);
                         break;
                     case 100: //d
                         nextIndex = i + 1;
@@ -129,7 +129,7 @@ namespace SerbianAlphabetsConverter
                             latinLetter = 'џ';
                             i++;
                         }
-                        sb.Append(((char)latinLetter).ToString());
+                        sb.Append(latinLetter);
                         break;
                     case 78: //N
                         nextIndex = i + 1;
@@ -138,7 +138,7 @@ namespace SerbianAlphabetsConverter
                             latinLetter = 'Њ';
                             i++;
                         }
-                        sb.Append(((char)latinLetter).ToString());
+                        sb.Append(latinLetter);
                         break;
                     case 110: //n
                         nextIndex = i + 1;
@@ -147,7 +147,7 @@ namespace SerbianAlphabetsConverter
                             latinLetter = 'њ';
                             i++;
                         }
-                        sb.Append(((char)latinLetter).ToString());
+                        sb.Append(latinLetter);
                         break;
                     case 76: //L
                         nextIndex = i + 1;
@@ -156,7 +156,7 @@ namespace SerbianAlphabetsConverter
                             latinLetter = 'Љ';
                             i++;
                         }
-                        sb.Append(((char)latinLetter).ToString());
+                        sb.Append(latinLetter);
                         break;
                     case 108: //l
                         nextIndex = i + 1;
@@ -165,13 +165,13 @@ namespace SerbianAlphabetsConverter
                             latinLetter = 'љ';
                             i++;
                         }
-                        sb.Append(((char)latinLetter).ToString());
+                        sb.Append(latinLetter);
                         break;
                     default:
                         if (!cLatinLetters.ContainsKey(_chr))
-                            sb.Append(((char)currentChar));
+                            sb.Append(currentChar);
                         else
-                            sb.Append(((char)latinLetter).ToString());
+                            sb.Append(latinLetter);
                         break;
                 }
             }
