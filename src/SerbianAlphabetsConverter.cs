@@ -19,7 +19,7 @@ namespace SerbianAlphabetsConverter
             StringBuilder sb = new StringBuilder();
             char[] textChars = text.ToCharArray();
             Int32 _chr;
-            char currentChar, cyrilicLetter, specialCyrilicLetter;
+            char currentChar, latinLetter, specialLatinLetter;
 
             for (int i = 0; i < textChars.Length; i++)
             {
@@ -28,7 +28,7 @@ namespace SerbianAlphabetsConverter
 
                 try
                 {
-                    cyrilicLetter = Convert.ToChar(cCyrilicLetters[_chr]);
+                    latinLetter = Convert.ToChar(cCyrilicLetters[_chr]);
                 }
                 catch (Exception)
                 {
@@ -38,46 +38,46 @@ namespace SerbianAlphabetsConverter
                 switch (_chr)
                 {
                     case 1033: //Љ
-                        cyrilicLetter = 'L';
-                        specialCyrilicLetter = (i + 1 < textChars.Length && Char.IsLower(textChars[i + 1])) ? 'j' : 'J';
-                        sb.Append(cyrilicLetter);
-                        sb.Append(specialCyrilicLetter);
+                        latinLetter = 'L';
+                        specialLatinLetter = (i + 1 < textChars.Length && Char.IsLower(textChars[i + 1])) ? 'j' : 'J';
+                        sb.Append(latinLetter);
+                        sb.Append(specialLatinLetter);
                         break;
                     case 1113: //љ
-                        cyrilicLetter = 'l';
-                        specialCyrilicLetter = 'j';
-                        sb.Append(cyrilicLetter);
-                        sb.Append(specialCyrilicLetter);
+                        latinLetter = 'l';
+                        specialLatinLetter = 'j';
+                        sb.Append(latinLetter);
+                        sb.Append(specialLatinLetter);
                         break;
                     case 1034: //Њ
-                        cyrilicLetter = 'N';
-                        specialCyrilicLetter = (i + 1 < textChars.Length && Char.IsLower(textChars[i + 1])) ? 'j' : 'J';
-                        sb.Append(cyrilicLetter);
-                        sb.Append(specialCyrilicLetter);
+                        latinLetter = 'N';
+                        specialLatinLetter = (i + 1 < textChars.Length && Char.IsLower(textChars[i + 1])) ? 'j' : 'J';
+                        sb.Append(latinLetter);
+                        sb.Append(specialLatinLetter);
                         break;
                     case 1114: //њ
-                        cyrilicLetter = 'n';
-                        specialCyrilicLetter = 'j';
-                        sb.Append(cyrilicLetter);
-                        sb.Append(specialCyrilicLetter);
+                        latinLetter = 'n';
+                        specialLatinLetter = 'j';
+                        sb.Append(latinLetter);
+                        sb.Append(specialLatinLetter);
                         break;
                     case 1039: //Џ
-                        cyrilicLetter = 'D';
-                        specialCyrilicLetter = (i + 1 < textChars.Length && Char.IsLower(textChars[i + 1])) ? 'ž' : 'Ž';
-                        sb.Append(cyrilicLetter);
-                        sb.Append(specialCyrilicLetter);
+                        latinLetter = 'D';
+                        specialLatinLetter = (i + 1 < textChars.Length && Char.IsLower(textChars[i + 1])) ? 'ž' : 'Ž';
+                        sb.Append(latinLetter);
+                        sb.Append(specialLatinLetter);
                         break;
                     case 1119: //џ
-                        cyrilicLetter = 'd';
-                        specialCyrilicLetter = 'ž';
-                        sb.Append(cyrilicLetter);
-                        sb.Append(specialCyrilicLetter);
+                        latinLetter = 'd';
+                        specialLatinLetter = 'ž';
+                        sb.Append(latinLetter);
+                        sb.Append(specialLatinLetter);
                         break;
                     default:
                         if (!cCyrilicLetters.ContainsKey(_chr))
                             sb.Append(currentChar);
                         else
-                            sb.Append(cyrilicLetter);
+                            sb.Append(latinLetter);
                         break;
                 }
             }
@@ -95,7 +95,7 @@ namespace SerbianAlphabetsConverter
             StringBuilder sb = new StringBuilder();
 
             Int32 _chr, nextIndex;
-            char currentChar, latinLetter;
+            char currentChar, cyrilicLetter;
 
             for (int i = 0; i < textChars.Length; i++)
             {
@@ -104,7 +104,7 @@ namespace SerbianAlphabetsConverter
 
                 try
                 {
-                    latinLetter = Convert.ToChar(cLatinLetters[_chr]);
+                    cyrilicLetter = Convert.ToChar(cLatinLetters[_chr]);
                 }
                 catch (Exception)
                 {
@@ -117,61 +117,61 @@ namespace SerbianAlphabetsConverter
                         nextIndex = i + 1;
                         if (nextIndex < textChars.Length && (textChars[nextIndex] == 381 || textChars[nextIndex] == 382)) //Ž, ž
                         {
-                            latinLetter = 'Џ';
+                            cyrilicLetter = 'Џ';
                             i++;
                         }
-                        sb.Append(latinLetter);
+                        sb.Append(cyrilicLetter);
                         break;
                     case 100: //d
                         nextIndex = i + 1;
                         if (nextIndex < textChars.Length && textChars[nextIndex] == 382) //ž
                         {
-                            latinLetter = 'џ';
+                            cyrilicLetter = 'џ';
                             i++;
                         }
-                        sb.Append(latinLetter);
+                        sb.Append(cyrilicLetter);
                         break;
                     case 78: //N
                         nextIndex = i + 1;
                         if (nextIndex < textChars.Length && (textChars[nextIndex] == 'J' || textChars[nextIndex] == 'j'))
                         {
-                            latinLetter = 'Њ';
+                            cyrilicLetter = 'Њ';
                             i++;
                         }
-                        sb.Append(latinLetter);
+                        sb.Append(cyrilicLetter);
                         break;
                     case 110: //n
                         nextIndex = i + 1;
                         if (nextIndex < textChars.Length && textChars[nextIndex] == 'j')
                         {
-                            latinLetter = 'њ';
+                            cyrilicLetter = 'њ';
                             i++;
                         }
-                        sb.Append(latinLetter);
+                        sb.Append(cyrilicLetter);
                         break;
                     case 76: //L
                         nextIndex = i + 1;
                         if (nextIndex < textChars.Length && (textChars[nextIndex] == 'J' || textChars[nextIndex] == 'j'))
                         {
-                            latinLetter = 'Љ';
+                            cyrilicLetter = 'Љ';
                             i++;
                         }
-                        sb.Append(latinLetter);
+                        sb.Append(cyrilicLetter);
                         break;
                     case 108: //l
                         nextIndex = i + 1;
                         if (nextIndex < textChars.Length && textChars[nextIndex] == 'j')
                         {
-                            latinLetter = 'љ';
+                            cyrilicLetter = 'љ';
                             i++;
                         }
-                        sb.Append(latinLetter);
+                        sb.Append(cyrilicLetter);
                         break;
                     default:
                         if (!cLatinLetters.ContainsKey(_chr))
                             sb.Append(currentChar);
                         else
-                            sb.Append(latinLetter);
+                            sb.Append(cyrilicLetter);
                         break;
                 }
             }
